@@ -18,7 +18,7 @@ namespace UnityEngine {
 		/// </summary>
 		public static void Destroy(Object target) {
 			var gameObject = (GameObject)target;
-			if (!GameObject.live.Remove(gameObject)) return;
+			GameObject.live.Remove(gameObject);
 			foreach (var script in gameObject.scripts) {
 				script.routines.Clear();
 				script.Send("OnDestroy");
